@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ResourcePath
+{
+    public static string basketball="basketball";
+}
