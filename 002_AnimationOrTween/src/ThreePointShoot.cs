@@ -1,13 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityExtension;
-using Data;
 
 /// <summary>
 /// Drives one timed three-point game: five shooting spots with five balls each, a sixty-second
 /// clock, AI or second-player turns, and the ranked result board. Shared game state lives in
-/// Data.Data.Current and Config, so the methods here depend heavily on call order.
+/// Data.Current and Config, so the methods here depend heavily on call order.
 /// </summary>
 public class ThreePointShoot : MonoBehaviour
 {
@@ -140,8 +138,8 @@ public class ThreePointShoot : MonoBehaviour
     
     void Awake()
     {
-        // Creates the shared per-game state before any Start method reads Data.Data.Current.
-        new Data.Data();
+        // Creates the shared per-game state before any Start method reads Data.Current.
+        new Data();
     }
 
     void Start()
@@ -169,14 +167,14 @@ public class ThreePointShoot : MonoBehaviour
     {
         // Replaces the shared state, which zeroes counters such as curNum and scoreNum for the new
         // turn.
-        new Data.Data();
+        new Data();
         Config.CurGameStatusMode = GameStatusMode.None;
         isNeedGeneration = false;
-        Data.Data.Current.second = 60;
-        Data.Data.Current.viewIndex = 1;
-        Data.Data.Current.totalNum = 5;
-        Data.Data.Current.cameraIndex = 0;
-        Config.CurScreenMode = Data.ScreenMode.ThreePoint;
+        Data.Current.second = 60;
+        Data.Current.viewIndex = 1;
+        Data.Current.totalNum = 5;
+        Data.Current.cameraIndex = 0;
+        Config.CurScreenMode = ScreenMode.ThreePoint;
 
         InitScale();
 
@@ -185,13 +183,13 @@ public class ThreePointShoot : MonoBehaviour
             switch (Config.CurRoundMode)
             {
                 case RoundMode.RoundOne:
-                    basketballPre = Resources.Load(Data.ResourcePath.basketball) as GameObject;
+                    basketballPre = Resources.Load(ResourcePath.basketball) as GameObject;
                     // GenerationBasketball takes a 0-based index into paramList, while viewIndex
                     // is 1-based.
-                    GenerationBasketball(Data.Data.Current.viewIndex - 1);
+                    GenerationBasketball(Data.Current.viewIndex - 1);
                     // SwitchView fills oriCamera*, so the camera assignments below must come after
                     // it.
-                    SwitchView(Data.Data.Current.viewIndex);
+                    SwitchView(Data.Current.viewIndex);
                     ballCamera.transform.position = oriCameraPosition;
                     ballCamera.transform.rotation = oriCameraQuaternion;
                     break;
@@ -204,9 +202,9 @@ public class ThreePointShoot : MonoBehaviour
                         Config.threePointRoundTwoDic.Clear();
                         InitThreePointParams();
 
-                        basketballPre = Resources.Load(Data.ResourcePath.basketball) as GameObject;
-                        SwitchView(Data.Data.Current.viewIndex);
-                        GenerationBasketball(Data.Data.Current.viewIndex - 1);
+                        basketballPre = Resources.Load(ResourcePath.basketball) as GameObject;
+                        SwitchView(Data.Current.viewIndex);
+                        GenerationBasketball(Data.Current.viewIndex - 1);
                         ballCamera.transform.position = oriCameraPosition;
                         ballCamera.transform.rotation = oriCameraQuaternion;
                     }
@@ -245,9 +243,9 @@ public class ThreePointShoot : MonoBehaviour
         {
             if (nextOne == 1)//第一轮
             {
-                basketballPre = Resources.Load(Data.ResourcePath.basketball) as GameObject;
-                GenerationBasketball(Data.Data.Current.viewIndex - 1);
-                SwitchView(Data.Data.Current.viewIndex);
+                basketballPre = Resources.Load(ResourcePath.basketball) as GameObject;
+                GenerationBasketball(Data.Current.viewIndex - 1);
+                SwitchView(Data.Current.viewIndex);
                 ballCamera.transform.position = oriCameraPosition;
                 ballCamera.transform.rotation = oriCameraQuaternion;
 
@@ -279,11 +277,11 @@ public class ThreePointShoot : MonoBehaviour
         // The countdown is measured from this moment. ReplayGameTime and readyTime adjust it
         // later.
         gameTime = Time.time;
-        TimeFrontCount.GetComponent<TextMesh>().text = Data.Data.Current.second.ToString();
+        TimeFrontCount.GetComponent<TextMesh>().text = Data.Current.second.ToString();
         TimeFrontCount.GetComponent<TextMesh>().color = Color.white;
-        TimeLeftCount.GetComponent<TextMesh>().text = Data.Data.Current.second.ToString();
+        TimeLeftCount.GetComponent<TextMesh>().text = Data.Current.second.ToString();
         TimeLeftCount.GetComponent<TextMesh>().color = Color.white;
-        TimeRightCount.GetComponent<TextMesh>().text = Data.Data.Current.second.ToString();
+        TimeRightCount.GetComponent<TextMesh>().text = Data.Current.second.ToString();
         TimeRightCount.GetComponent<TextMesh>().color = Color.white;
 
         ThreePointPageUI();
@@ -318,7 +316,7 @@ public class ThreePointShoot : MonoBehaviour
         // between spots.
         if (isSwitch)
         {
-            TimeShow(Data.Data.Current.viewIndex);
+            TimeShow(Data.Current.viewIndex);
             // Lerp with a factor of deltaTime * 6.5 covers a fixed share of the remaining distance
             // each frame and never lands exactly. Within 0.05 units the camera snaps to the target
             // and the next spot is loaded.
@@ -335,7 +333,7 @@ public class ThreePointShoot : MonoBehaviour
                 ballCamera.transform.rotation = nextCameraQuaternion;
                 // viewIndex has already been advanced, so this loads the new spot's throw position
                 // and the following spot's camera.
-                SwitchView(Data.Data.Current.viewIndex);
+                SwitchView(Data.Current.viewIndex);
                 isSwitch = false;
                 // Asks for a new ball at the new spot once generationTime is more than 0.5 s in
                 // the past.
@@ -355,7 +353,7 @@ public class ThreePointShoot : MonoBehaviour
             // the hand.
             if (Time.time - generationTime > 0.5f)
             {
-                GenerationBasketball(Data.Data.Current.viewIndex - 1);
+                GenerationBasketball(Data.Current.viewIndex - 1);
                 isNeedGeneration = false;
             }
         }
@@ -363,7 +361,7 @@ public class ThreePointShoot : MonoBehaviour
 
         // No more throws are taken once five balls have been used at this spot or while the camera
         // is moving.
-        if (!isSwitch && Data.Data.Current.curNum < Data.Data.Current.totalNum)
+        if (!isSwitch && Data.Current.curNum < Data.Current.totalNum)
         {
             if (Config.CurRoundMode == RoundMode.RoundTwo)
             {
@@ -446,32 +444,32 @@ public class ThreePointShoot : MonoBehaviour
             // Only spot 1 resets the resting camera here, because later spots receive it from the
             // Update glide.
             case 1:
-                oriCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].cameraPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].cameraPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].cameraPositionZ);
-                oriCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].cameraRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].cameraRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].cameraRotationZ));
-                targetCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionZ);
-                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationZ));
-                ballPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionZ);
-                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationZ));
-                nextCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex].cameraPositionX, Config.paramList[Data.Data.Current.viewIndex].cameraPositionY, Config.paramList[Data.Data.Current.viewIndex].cameraPositionZ);
-                nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex].cameraRotationX, Config.paramList[Data.Data.Current.viewIndex].cameraRotationY, Config.paramList[Data.Data.Current.viewIndex].cameraRotationZ));
+                oriCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].cameraPositionX, Config.paramList[Data.Current.viewIndex - 1].cameraPositionY, Config.paramList[Data.Current.viewIndex - 1].cameraPositionZ);
+                oriCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].cameraRotationX, Config.paramList[Data.Current.viewIndex - 1].cameraRotationY, Config.paramList[Data.Current.viewIndex - 1].cameraRotationZ));
+                targetCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionZ);
+                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationZ));
+                ballPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Current.viewIndex - 1].ballPositionZ);
+                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Current.viewIndex - 1].ballRotationZ));
+                nextCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex].cameraPositionX, Config.paramList[Data.Current.viewIndex].cameraPositionY, Config.paramList[Data.Current.viewIndex].cameraPositionZ);
+                nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex].cameraRotationX, Config.paramList[Data.Current.viewIndex].cameraRotationY, Config.paramList[Data.Current.viewIndex].cameraRotationZ));
                 break;
             case 5:
-                targetCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionZ);
-                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationZ));
-                ballPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionZ);
-                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationZ));
+                targetCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionZ);
+                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationZ));
+                ballPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Current.viewIndex - 1].ballPositionZ);
+                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Current.viewIndex - 1].ballRotationZ));
                 // After the last spot the next camera wraps to spot 1 (paramList[0]), which is
                 // where the next shooter starts.
                 nextCameraPosition = new Vector3(Config.paramList[0].cameraPositionX, Config.paramList[0].cameraPositionY, Config.paramList[0].cameraPositionZ);
                 nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[0].cameraRotationX, Config.paramList[0].cameraRotationY, Config.paramList[0].cameraRotationZ));
                 break;
             default:
-                targetCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraPositionZ);
-                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].targetCameraRotationZ));
-                ballPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Data.Current.viewIndex - 1].ballPositionZ);
-                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Data.Current.viewIndex - 1].ballRotationZ));
-                nextCameraPosition = new Vector3(Config.paramList[Data.Data.Current.viewIndex].cameraPositionX, Config.paramList[Data.Data.Current.viewIndex].cameraPositionY, Config.paramList[Data.Data.Current.viewIndex].cameraPositionZ);
-                nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Data.Current.viewIndex].cameraRotationX, Config.paramList[Data.Data.Current.viewIndex].cameraRotationY, Config.paramList[Data.Data.Current.viewIndex].cameraRotationZ));
+                targetCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionX, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionY, Config.paramList[Data.Current.viewIndex - 1].targetCameraPositionZ);
+                targetCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationX, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationY, Config.paramList[Data.Current.viewIndex - 1].targetCameraRotationZ));
+                ballPosition = new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballPositionX, Config.paramList[Data.Current.viewIndex - 1].ballPositionY, Config.paramList[Data.Current.viewIndex - 1].ballPositionZ);
+                ballQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex - 1].ballRotationX, Config.paramList[Data.Current.viewIndex - 1].ballRotationY, Config.paramList[Data.Current.viewIndex - 1].ballRotationZ));
+                nextCameraPosition = new Vector3(Config.paramList[Data.Current.viewIndex].cameraPositionX, Config.paramList[Data.Current.viewIndex].cameraPositionY, Config.paramList[Data.Current.viewIndex].cameraPositionZ);
+                nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[Data.Current.viewIndex].cameraRotationX, Config.paramList[Data.Current.viewIndex].cameraRotationY, Config.paramList[Data.Current.viewIndex].cameraRotationZ));
                 break;
         }
     }
@@ -543,7 +541,7 @@ public class ThreePointShoot : MonoBehaviour
 
             // Horizontal drift divided by the per-spot conX. perfectX has this offset subtracted,
             // so it is a deviation from the ideal shot.
-            offsetVelocityX = (endX - startX) / Config.paramList[Data.Data.Current.viewIndex - 1].conX;
+            offsetVelocityX = (endX - startX) / Config.paramList[Data.Current.viewIndex - 1].conX;
 
             // Upward swipes shorter than 50 scaled pixels are ignored, as are downward ones, and
             // the ball stays in place.
@@ -576,8 +574,8 @@ public class ThreePointShoot : MonoBehaviour
 
                 // 260 scaled pixels is the neutral swipe. Example: a 390-pixel swipe at scaleY 1
                 // gives (1.5 − 1)·conY = +0.5·conY.
-                offsetVelocityY = (v / (260 * scaleY) - 1f) * Config.paramList[Data.Data.Current.viewIndex - 1].conY;
-                offsetVelocityZ = (offsetTime - 0.15f) * Config.paramList[Data.Data.Current.viewIndex - 1].conZ;
+                offsetVelocityY = (v / (260 * scaleY) - 1f) * Config.paramList[Data.Current.viewIndex - 1].conY;
+                offsetVelocityZ = (offsetTime - 0.15f) * Config.paramList[Data.Current.viewIndex - 1].conZ;
                 // Throws whose forward offset is 3.5 or more are dropped, and the ball stays in
                 // hand.
                 if (offsetVelocityZ < 3.5)
@@ -586,8 +584,8 @@ public class ThreePointShoot : MonoBehaviour
                     GetBasketballObj().GetComponent<BasketballDestory>().PlaySound(0);
                     // The counter must go up before curIndex is stamped on the ball, so each ball
                     // carries its 1-based shot number.
-                    Data.Data.Current.curNum++;
-                    GetBasketballObj().GetComponent<BasketballDestory>().curIndex = Data.Data.Current.curNum;
+                    Data.Current.curNum++;
+                    GetBasketballObj().GetComponent<BasketballDestory>().curIndex = Data.Current.curNum;
                     resuleTime = Time.time;
                     isNeedGeneration = true;
                     generationTime = Time.time;
@@ -595,25 +593,25 @@ public class ThreePointShoot : MonoBehaviour
                     // Frees the ball and turns on gravity so the velocity below takes effect.
                     basketballObj.rigidbody.constraints = RigidbodyConstraints.None;
                     basketballObj.rigidbody.useGravity = true;
-                    switch (Data.Data.Current.viewIndex)
+                    switch (Data.Current.viewIndex)
                     {
                         case 1:
                             // The velocity is set in the ball's local frame and converted to world
                             // space with TransformDirection, so each spot's ball rotation orients
                             // the shot.
-                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                             break;
                         case 2:
-                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                             break;
                         case 3:
-                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                             break;
                         case 4:
-                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                             break;
                         case 5:
-                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                            basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                             break;
                     }
                 }
@@ -627,14 +625,14 @@ public class ThreePointShoot : MonoBehaviour
     /// <param name="index">参数配置索引</param>
     private void GenerationBasketball(int index)
     {
-        if (Data.Data.Current.curNum < Data.Data.Current.totalNum)
+        if (Data.Current.curNum < Data.Current.totalNum)
         {
             basketballObj = Instantiate(basketballPre, new Vector3(Config.paramList[index].ballPositionX, Config.paramList[index].ballPositionY, Config.paramList[index].ballPositionZ), Quaternion.Euler(new Vector3(Config.paramList[index].ballRotationX, Config.paramList[index].ballRotationY, Config.paramList[index].ballRotationZ))) as GameObject;
             // The ball starts as a trigger, so it does not collide while it waits in place.
             basketballObj.GetComponent<SphereCollider>().isTrigger = true;
             // curNum is 4 when the fifth and last ball of a spot is created, so that ball gets the
             // colour skin.
-            if (Data.Data.Current.curNum == 4)
+            if (Data.Current.curNum == 4)
             {
                 //change basketball material
                 basketballObj.renderer.material.mainTexture = colorTexture;
@@ -657,9 +655,9 @@ public class ThreePointShoot : MonoBehaviour
     /// </summary>
     private void SwithAnimation()
     {
-        Data.Data.Current.curNum = 0;
-        Data.Data.Current.goalsNum = 0;
-        if (Data.Data.Current.viewIndex == 5)
+        Data.Current.curNum = 0;
+        Data.Current.goalsNum = 0;
+        if (Data.Current.viewIndex == 5)
         {
             switch (Config.CurPlayMode)
             {
@@ -710,7 +708,7 @@ public class ThreePointShoot : MonoBehaviour
         }
         else
         {
-            Data.Data.Current.viewIndex++;
+            Data.Current.viewIndex++;
             isSwitch = true;
         }
 
@@ -827,18 +825,18 @@ public class ThreePointShoot : MonoBehaviour
                     case RoundMode.RoundOne:
 
                         //Player数据重置
-                        Config.threePointDic[Config.curPlayerName].shootColorCount = Data.Data.Current.shootColorNum;
-                        Config.threePointDic[Config.curPlayerName].shootNormalCount = Data.Data.Current.shootNormalNum;
+                        Config.threePointDic[Config.curPlayerName].shootColorCount = Data.Current.shootColorNum;
+                        Config.threePointDic[Config.curPlayerName].shootNormalCount = Data.Current.shootNormalNum;
                         // Divides by 25 because 5 spots × 5 balls = 25 shots. For example, 18
                         // makes give 0.72, shown as 72%.
-                        Config.threePointDic[Config.curPlayerName].hitRatio = ((Data.Data.Current.shootColorNum + Data.Data.Current.shootNormalNum) / 25f);
-                        Config.threePointDic[Config.curPlayerName].curScore = Data.Data.Current.scoreNum;
+                        Config.threePointDic[Config.curPlayerName].hitRatio = ((Data.Current.shootColorNum + Data.Current.shootNormalNum) / 25f);
+                        Config.threePointDic[Config.curPlayerName].curScore = Data.Current.scoreNum;
                         // The stored high score is kept per player name and is rewritten only when
                         // it is beaten.
-                        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Data.Current.scoreNum)
+                        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Current.scoreNum)
                         {
-                            Config.threePointDic[Config.curPlayerName].highScore = Data.Data.Current.scoreNum;
-                            GameData.SetInt(Config.curPlayerName, Data.Data.Current.scoreNum);
+                            Config.threePointDic[Config.curPlayerName].highScore = Data.Current.scoreNum;
+                            GameData.SetInt(Config.curPlayerName, Data.Current.scoreNum);
                             GameData.Flush();
                         }
                         else
@@ -1073,7 +1071,7 @@ public class ThreePointShoot : MonoBehaviour
                 audioTime = Time.time;
             }
         }
-        Data.Data.Current.second = second;
+        Data.Current.second = second;
         
         // This check sets the status to GameOver, and Update stops calling TimeChange after that,
         // so the turn-end sequence starts only once.
@@ -1121,11 +1119,11 @@ public class ThreePointShoot : MonoBehaviour
         {
             case PlayMode.PlayerToComputer:
                 nameValue.GetComponent<UILabel>().text = Config.curPlayerName;
-                scoreValue.GetComponent<UILabel>().text = Data.Data.Current.scoreNum.ToString();
+                scoreValue.GetComponent<UILabel>().text = Data.Current.scoreNum.ToString();
                 break;
             case PlayMode.PlayerToPlayer:
                 nameValue.GetComponent<UILabel>().text = Config.curPlayerName;
-                scoreValue.GetComponent<UILabel>().text = Data.Data.Current.scoreNum.ToString();
+                scoreValue.GetComponent<UILabel>().text = Data.Current.scoreNum.ToString();
                 break;
         }
     }
@@ -1297,7 +1295,7 @@ public class ThreePointShoot : MonoBehaviour
         nextOneObj.transform.localPosition = new Vector3(0, 90f, 0);
         nextOneObj.transform.localScale = new Vector3(3f, 3f, 3f);
 
-        Data.Data.Current.viewIndex = 1;
+        Data.Current.viewIndex = 1;
         isSwitch = true;
 
         switch (Config.CurPlayMode)
@@ -1332,14 +1330,14 @@ public class ThreePointShoot : MonoBehaviour
     /// </summary>
     private void PlayerResult()
     {
-        Config.threePointRoundTwoDic[Config.curPlayerName].shootColorCount = Data.Data.Current.shootColorNum;
-        Config.threePointRoundTwoDic[Config.curPlayerName].shootNormalCount = Data.Data.Current.shootNormalNum;
-        Config.threePointRoundTwoDic[Config.curPlayerName].hitRatio = ((Data.Data.Current.shootColorNum + Data.Data.Current.shootNormalNum) / 25f);
-        Config.threePointRoundTwoDic[Config.curPlayerName].curScore = Data.Data.Current.scoreNum;
-        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Data.Current.scoreNum)
+        Config.threePointRoundTwoDic[Config.curPlayerName].shootColorCount = Data.Current.shootColorNum;
+        Config.threePointRoundTwoDic[Config.curPlayerName].shootNormalCount = Data.Current.shootNormalNum;
+        Config.threePointRoundTwoDic[Config.curPlayerName].hitRatio = ((Data.Current.shootColorNum + Data.Current.shootNormalNum) / 25f);
+        Config.threePointRoundTwoDic[Config.curPlayerName].curScore = Data.Current.scoreNum;
+        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Current.scoreNum)
         {
-            Config.threePointRoundTwoDic[Config.curPlayerName].highScore = Data.Data.Current.scoreNum;
-            GameData.SetInt(Config.curPlayerName, Data.Data.Current.scoreNum);
+            Config.threePointRoundTwoDic[Config.curPlayerName].highScore = Data.Current.scoreNum;
+            GameData.SetInt(Config.curPlayerName, Data.Current.scoreNum);
             GameData.Flush();
         }
         else
@@ -1359,15 +1357,15 @@ public class ThreePointShoot : MonoBehaviour
         //Player数据重置
         ThreePointModel model = new ThreePointModel();
         model.playerName = Config.curPlayerName;
-        model.shootNormalCount = Data.Data.Current.shootNormalNum;
-        model.shootColorCount = Data.Data.Current.shootColorNum;
-        model.hitRatio = ((Data.Data.Current.shootNormalNum + Data.Data.Current.shootColorNum) / 25f);
-        model.curScore = Data.Data.Current.scoreNum;
-        model.highScore = Data.Data.Current.scoreNum;
-        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Data.Current.scoreNum)
+        model.shootNormalCount = Data.Current.shootNormalNum;
+        model.shootColorCount = Data.Current.shootColorNum;
+        model.hitRatio = ((Data.Current.shootNormalNum + Data.Current.shootColorNum) / 25f);
+        model.curScore = Data.Current.scoreNum;
+        model.highScore = Data.Current.scoreNum;
+        if (GameData.GetInt(Config.curPlayerName, 0) < Data.Current.scoreNum)
         {
-            model.highScore = Data.Data.Current.scoreNum;
-            GameData.SetInt(Config.curPlayerName, Data.Data.Current.scoreNum);
+            model.highScore = Data.Current.scoreNum;
+            GameData.SetInt(Config.curPlayerName, Data.Current.scoreNum);
             GameData.Flush();
         }
         else
@@ -1502,8 +1500,8 @@ public class ThreePointShoot : MonoBehaviour
     {
         // curNum is increased first, so the value 5 below means the fifth ball, which is the
         // colour ball.
-        Data.Data.Current.curNum++;
-        GetBasketballObj().GetComponent<BasketballDestory>().curIndex = Data.Data.Current.curNum;
+        Data.Current.curNum++;
+        GetBasketballObj().GetComponent<BasketballDestory>().curIndex = Data.Current.curNum;
         resuleTime = Time.time;
         isNeedGeneration = true;
         generationTime = Time.time;
@@ -1514,10 +1512,10 @@ public class ThreePointShoot : MonoBehaviour
 
         // Rivals are at nextOne 2 and 3, which map to AIList[0] and [1].
         AIModel aiModel = AIList[nextOne - 2];
-        switch (Data.Data.Current.viewIndex)
+        switch (Data.Current.viewIndex)
         {
             case 1:
-                if (Data.Data.Current.curNum == 5)
+                if (Data.Current.curNum == 5)
                 {
                     if (aiModel.indexColorRandom > 0)
                     {
@@ -1543,7 +1541,7 @@ public class ThreePointShoot : MonoBehaviour
                 }
                 break;
             case 2:
-                if (Data.Data.Current.curNum == 5)
+                if (Data.Current.curNum == 5)
                 {
                     if (aiModel.indexColorRandom > 0)
                     {
@@ -1569,7 +1567,7 @@ public class ThreePointShoot : MonoBehaviour
                 }
                 break;
             case 3:
-                if (Data.Data.Current.curNum == 5)
+                if (Data.Current.curNum == 5)
                 {
                     if (aiModel.indexColorRandom > 0)
                     {
@@ -1595,7 +1593,7 @@ public class ThreePointShoot : MonoBehaviour
                 }
                 break;
             case 4:
-                if (Data.Data.Current.curNum == 5)
+                if (Data.Current.curNum == 5)
                 {
                     if (aiModel.indexColorRandom > 0)
                     {
@@ -1621,7 +1619,7 @@ public class ThreePointShoot : MonoBehaviour
                 }
                 break;
             case 5:
-                if (Data.Data.Current.curNum == 5)
+                if (Data.Current.curNum == 5)
                 {
                     if (aiModel.indexColorRandom > 0)
                     {
@@ -1666,22 +1664,22 @@ public class ThreePointShoot : MonoBehaviour
         
 
         GetBasketballObj().GetComponent<BasketballDestory>().PlaySound(0);
-        switch (Data.Data.Current.viewIndex)
+        switch (Data.Current.viewIndex)
         {
             case 1:
-                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                 break;
             case 2:
-                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                 break;
             case 3:
-                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                 break;
             case 4:
-                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                 break;
             case 5:
-                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
+                basketballObj.rigidbody.velocity = basketballObj.transform.TransformDirection(Config.paramList[Data.Current.viewIndex - 1].perfectX - offsetVelocityX, Config.paramList[Data.Current.viewIndex - 1].perfectY + offsetVelocityY, Config.paramList[Data.Current.viewIndex - 1].perfectZ + offsetVelocityZ);
                 break;
         }
     }
