@@ -23,6 +23,9 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>The components of that type on active objects, in the scene's order.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Component => Engine.Live<T>().ToArray();
+
         /// <summary>Taken out of the scene at the end of the frame, as in Unity.</summary>
         public static void Destroy(Object obj)
         {
