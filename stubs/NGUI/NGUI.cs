@@ -53,7 +53,7 @@ public abstract class UITweener : MonoBehaviour
     void Update()
     {
         float t = duration <= 0 ? 1 : (Time.time - startTime) / duration;
-        Value = Vector3.Lerp(from, to, t);
+        Value = t >= 1 ? to : Vector3.Lerp(from, to, t);
         if (t >= 1) enabled = false;
     }
 }
