@@ -27,6 +27,7 @@ public class OutTrigger : MonoBehaviour {
                 {
                     isSwing = false;
                 }
+                netObject.GetComponent<MeshFilter>().mesh.vertices = vertices;
                 return;
             }
             Mesh netMesh = netObject.GetComponent<MeshFilter>().mesh;
