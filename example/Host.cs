@@ -30,7 +30,9 @@ public static class Host
         Engine.AddLevel("HomePage", HomePage);
         Engine.AddLevel("Scene1", Scene1);
         Engine.AddLevel("Scene2", Scene2);
-        Engine.AddPrefab(ResourcePath.basketball, Ball("basketball", 0.12f).gameObject);
+        var prefab = Ball("basketball", 0.12f).gameObject;
+        prefab.AddComponent<BasketballDestory>().shootClip = Clip("shoot");
+        Engine.AddPrefab(ResourcePath.basketball, prefab);
         Engine.LoadLevel("HomePage");
     }
 
@@ -183,7 +185,6 @@ public static class Host
         var body = go.AddComponent<Rigidbody>();
         body.useGravity = false;
         body.constraints = RigidbodyConstraints.FreezeAll;
-        if (radius > 0.1f) go.AddComponent<BasketballDestory>().shootClip = Clip("shoot");
         return body;
     }
 

@@ -1,4 +1,4 @@
-// Jobs 18-20: the hoop's effects, the ad banner and the iOS bridge, the string encryption.
+// Jobs 18-20: the hoop's effects, the iOS bridge (the Android banner is in the home page tests), the string encryption.
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -50,14 +50,6 @@ public class EffectsTests : GameTest
         Assert.Null(iOSTools.GetDevicesModel());
         Assert.Null(iOSTools.GetLanguage());
         GoogleAdmobView.showAdmob();
-    }
-
-    [Fact]
-    public void TheAndroidBannerIsShownAndHiddenThroughTheActivity()
-    {
-        AdmobUI.ShowAdmob();
-        AdmobUI.HideAdmob();
-        Assert.Equal(new[] { "[ad] banner shown", "[ad] banner hidden" }, Engine.log.Skip(1));
     }
 
     [Fact]

@@ -63,7 +63,7 @@ public abstract class GameTest : IDisposable
 
     protected static string Text(string name) => Find(name).GetComponent<UILabel>().text;
 
-    /// <summary>The labels of the active child named name under the active object parent.</summary>
+    /// <summary>The text of the label named name under the active object parent.</summary>
     protected static string Cell(string parent, string name) => Find(parent).transform.FindChild(name).GetComponent<UILabel>().text;
 
     protected static bool Logged(string line) => Engine.log.Contains(line);
