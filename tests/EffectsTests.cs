@@ -1,5 +1,4 @@
 // Jobs 18-20: the hoop's effects, the iOS bridge (the Android banner is in the home page tests), the string encryption.
-using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -40,12 +39,8 @@ public class EffectsTests : GameTest
     [Fact]
     public void TheIosBridgeCallsTheNativeCodeOnAnIPhoneAndSkipsItInTheMacEditor()
     {
-        Application.platform = RuntimePlatform.IPhonePlayer;
-        Assert.Equal(RuntimeInformation.OSArchitecture == Architecture.X64 ? "x86_64" : "aarch64", iOSTools.GetDevicesModel());
-        string lang = Environment.GetEnvironmentVariable("LANG") ?? "en";
-        Assert.Equal(lang.Split('_', '.')[0], iOSTools.GetLanguage());
-        GoogleAdmobView.showAdmob();
-        GoogleAdmobView.hideAdmob();
+        string model = RuntimeInformation.OSArchitecture == Architecture.X64 ? "x86_64" : "aarch64";
+        Assert.Contains($"model: {model}\nlanguage: fr\n[ios] admob banner shown\n[ios] admob banner hidden\n", Run("fr_FR.UTF-8", "ios"));
         Application.platform = RuntimePlatform.OSXEditor;
         Assert.Null(iOSTools.GetDevicesModel());
         Assert.Null(iOSTools.GetLanguage());

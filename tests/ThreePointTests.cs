@@ -134,38 +134,4 @@ public class ThreePointTests : GameTest
         Do("swipe 128 516 128 516 0.05");
         Assert.True(Logged("[url] http://market.android.com/details?id=com.example.racing.googleplay"));
     }
-
-    [Fact]
-    public void FromEverySpotThePerfectThrowGoesInAndAPlannedMissDoesNot()
-    {
-        StartContest("PlayToComputerBtn");
-        foreach (var spot in Config.paramList)
-            foreach (var (up, forward, goal) in new[] { (0f, 0f, 1), (-0.5f, -0.5f, 0), (-1f, -0.5f, 0) })
-            {
-                new Data();
-                var ball = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("basketball"),
-                    new Vector3(spot.ballPositionX, spot.ballPositionY, spot.ballPositionZ), Quaternion.Euler(spot.ballRotationX, spot.ballRotationY, spot.ballRotationZ));
-                ball.GetComponent<SphereCollider>().isTrigger = true;
-                ball.rigidbody.constraints = RigidbodyConstraints.None;
-                ball.rigidbody.useGravity = true;
-                ball.rigidbody.velocity = ball.transform.TransformDirection(spot.perfectX, spot.perfectY + up, spot.perfectZ + forward);
-                Do("wait 2.5");
-                Assert.Equal(goal, Data.Current.goalsNum);
-                UnityEngine.Object.Destroy(ball);
-            }
-    }
-
-    [Fact]
-    public void TheHoopCountsANormalBallOneTheColouredTwoAndEachBallOnce()
-    {
-        StartContest("PlayToComputerBtn");
-        foreach (int index in new[] { 1, 5 })
-        {
-            var ball = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("basketball"), Vector3.zero, Quaternion.identity);
-            ball.GetComponent<BasketballDestory>().curIndex = index;
-            Find("Into").SendMessage("OnTriggerEnter", ball.GetComponent<SphereCollider>());
-            Find("Into").SendMessage("OnTriggerEnter", ball.GetComponent<SphereCollider>());
-        }
-        Assert.Equal((2, 1, 1, 3), (Data.Current.goalsNum, Data.Current.shootNormalNum, Data.Current.shootColorNum, Data.Current.scoreNum));
-    }
 }

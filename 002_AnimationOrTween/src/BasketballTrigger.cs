@@ -14,9 +14,6 @@ public class BasketballTrigger : MonoBehaviour {
 	// False while a ball is in the net; OutTrigger swings the net back only once it is true again.
 	public static bool isRestore = true;
 
-	//上一个计分的三分球
-	private GameObject lastBall;
-
 	void Start () {
 		// The net's rest shape, which OutTrigger swings back to.
 		OutTrigger.originalNetMeshvertices = netObject.GetComponent<MeshFilter>().mesh.vertices;
@@ -24,7 +21,7 @@ public class BasketballTrigger : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.tag != ElementTag.basketball.ToString() || col.gameObject == lastBall) {
+		if (col.gameObject.tag != ElementTag.basketball.ToString()) {
 			return;
 		}
 		ToulanBasketball toulanBall = col.gameObject.GetComponent<ToulanBasketball>();
@@ -39,7 +36,6 @@ public class BasketballTrigger : MonoBehaviour {
 			Data.Current.progressNum++;
 		} else {
 			//三分球：第五个球为彩球，计2分
-			lastBall = col.gameObject;
 			Data.Current.goalsNum++;
 			if (col.gameObject.GetComponent<BasketballDestory>().curIndex == 5) {
 				Data.Current.shootColorNum++;

@@ -141,7 +141,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
@@ -187,9 +187,7 @@ namespace UnityEngine
 
         public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => children.FirstOrDefault(c => c.gameObject.name == name);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 }

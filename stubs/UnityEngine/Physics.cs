@@ -36,7 +36,7 @@ namespace UnityEngine
         public bool isTrigger;
 
         internal bool Live => enabled && gameObject.activeInHierarchy;
-        internal virtual Vector3 Center => transform.position;
+        internal Vector3 Center => transform.position;
         internal Rigidbody AttachedRigidbody
         {
             get
@@ -50,19 +50,15 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public Vector3 center;
         public float radius = 0.5f;
 
-        internal override Vector3 Center => transform.TransformPoint(center);
         internal float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
     }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
 
-        internal override Vector3 Center => transform.TransformPoint(center);
         internal Vector3 HalfSize { get { Vector3 s = Vector3.Scale(transform.lossyScale, size) * 0.5f; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
         internal Vector3 Closest(Vector3 p)
         {
@@ -74,7 +70,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public GameObject gameObject => collider.gameObject;
     }
 
     public static class Physics
@@ -139,7 +134,7 @@ namespace UnityEngine
                 if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 float t = c is SphereCollider s ? HitSphere(ray, s) : HitBox(ray, (BoxCollider)c);
                 if (t >= 0 && t <= distance && t < hitInfo.distance)
-                    hitInfo = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t };
+                    hitInfo = new RaycastHit { collider = c, distance = t };
             }
             return hitInfo.collider != null;
         }
