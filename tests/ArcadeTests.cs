@@ -75,10 +75,16 @@ public class ArcadeTests : GameTest
         Do("wait 3");
         Assert.NotEqual(0, Find("Toulanwang").transform.position.x);
         Assert.Equal(clock, Text("TimeCount"));
+        Do("tap ToulanjiPause", "wait 20", "tap Resume", "wait 0.6");
         Until(() => !Shooter.isMove, 15);
         Assert.Equal(0, Find("Toulanwang").transform.position.x);
         Do("wait 2");
         Assert.Equal(int.Parse(clock) - 2, int.Parse(Text("TimeCount")));
+        for (int i = 0; i < 10; i++) Shoot(i % 3);
+        Do("wait 1", "tap ToulanjiPause", "wait 0.6", "tap Replay", "wait 2.5");
+        Assert.Equal(0, Find("Toulanwang").transform.position.x);
+        Do("wait 15");
+        Assert.InRange(int.Parse(Text("TimeCount")), 44, 45);
     }
 
     [Fact]
@@ -93,8 +99,10 @@ public class ArcadeTests : GameTest
         Shoot(1);
         Do("swipe 308 196 408 400 0.15");
         Until(() => Find("TimeUp") != null, 60);
+        Do("key Escape");
         GameOver();
         Assert.Null(Find("ToulanjiPage"));
+        Assert.Null(Find("PausePanel"));
         Assert.Equal(("3", "blue"), (Item(1), Arrows(1)));
         Assert.Equal(("67%", "red"), (Item(2), Arrows(2)));
         Assert.Equal(("2", ""), (Item(3), Arrows(3)));
@@ -105,6 +113,7 @@ public class ArcadeTests : GameTest
     [Fact]
     public void GameOverSubmitsTheRoundReplaysAndExits()
     {
+        Config.curPlayerName = "Carter";    // as a three-point contest leaves it
         StartArcade();
         Shoot(1);
         GameOver();
@@ -127,7 +136,8 @@ public class ArcadeTests : GameTest
     [Fact]
     public void PauseResumeCreditsThePausedTimeThenReplayAndExit()
     {
-        StartArcade();
+        Do("wait 1", "tap ToulanjiBtn", "wait 0.8", "key Escape", "wait 1.4");
+        Assert.Null(Find("PausePanel"));
         Do("wait 5");
         int before = int.Parse(Text("TimeCount"));
         Do("tap ToulanjiPause", "wait 10");
@@ -164,6 +174,8 @@ public class ArcadeTests : GameTest
         GameOver();
         Do("tap Sumbit");
         Assert.Equal(12, Config.toulanjiList.Count);
+        Do("tap Exit", "wait 1", "tap HighScoreBtn", "wait 0.5");
+        Assert.Equal("R1", Cell("Item10", "name"));
     }
 
     [Fact]

@@ -20,6 +20,15 @@ public class ThreePointTests : GameTest
 
     static void Board() => Until(() => Find("GameOver") != null && Find("Finish") == null && Find("TimeUp") == null, 70);
 
+    /// <summary>The camera rests at the spot's view and one ball waits there.</summary>
+    static void AtSpotWithOneBall(int spot)
+    {
+        Until(() => Waiting() != null, 10);
+        var p = Config.paramList[spot - 1];
+        Assert.True(Vector3.Distance(Camera.main.transform.position, new Vector3(p.cameraPositionX, p.cameraPositionY, p.cameraPositionZ)) < 0.1f);
+        Assert.Single(GameObject.FindGameObjectsWithTag("basketball"), b => !b.rigidbody.useGravity);
+    }
+
     static string[] Row(int item) => new[] { "name", "normalCount", "colorCount", "ratio", "score", "highScore" }
         .Select(cell => Cell("Item" + item, cell)).ToArray();
 
@@ -34,8 +43,7 @@ public class ThreePointTests : GameTest
         Do("wait 1.5");
         Assert.Equal("6", Text("ScoreValue"));
         Do("wait 4");
-        var spot2 = Config.paramList[1];
-        Assert.True(Vector3.Distance(Camera.main.transform.position, new Vector3(spot2.cameraPositionX, spot2.cameraPositionY, spot2.cameraPositionZ)) < 0.1f);
+        AtSpotWithOneBall(2);
         for (int i = 0; i < 20; i++) Throw();
         Until(() => Find("Finish") != null, 6);
         Board();
@@ -72,6 +80,10 @@ public class ThreePointTests : GameTest
         string rival = Text("NameValue");
         Until(() => Data.Current.viewIndex == 2, 30);
         int firstSpot = int.Parse(Text("ScoreValue"));
+        Do("wait 2", "tap Pause", "wait 0.6", "tap Replay");
+        AtSpotWithOneBall(1);
+        Until(() => Data.Current.viewIndex == 2, 30);
+        Assert.Equal(firstSpot, int.Parse(Text("ScoreValue")));
         Do("tap Skip");
         Board();
         Assert.Equal(new[] { "Player", "20", "5", "100%", "30", "30" }, Row(1));
@@ -94,6 +106,7 @@ public class ThreePointTests : GameTest
         Assert.Equal("Player1", Text("NameValue"));
         for (int i = 0; i < 5; i++) Throw();
         Until(() => Text("NameValue") == "Player2", 62);
+        AtSpotWithOneBall(1);
         Throw();
         Board();
         Assert.Equal(new[] { "Player1", "4", "1", "20%", "6", "6" }, Row(1));
@@ -112,10 +125,14 @@ public class ThreePointTests : GameTest
         Assert.NotNull(Find("PausePanel"));
         Do("tap Resume", "wait 0.6");
         Assert.InRange(int.Parse(Find("TimeFrontCount").GetComponent<TextMesh>().text), before - 1, before);
-        Throw();
+        for (int i = 0; i < 5; i++) Throw();
         Do("wait 1.5", "key Escape", "wait 0.6", "tap Replay", "wait 3");
-        Assert.Equal((GameStatusMode.Play, "0"), (Config.CurGameStatusMode, Text("ScoreValue")));
+        Assert.Equal((GameStatusMode.Play, "0", 1), (Config.CurGameStatusMode, Text("ScoreValue"), Data.Current.viewIndex));
         Assert.Null(Find("PausePanel"));
+        for (int i = 0; i < 5; i++) Throw();
+        Until(() => Data.Current.viewIndex == 2, 4);
+        Do("tap Pause", "tap Replay");
+        AtSpotWithOneBall(1);
         Board();
         Do("tap ReplayBtn", "wait 3");
         Assert.Null(Find("GameOver"));

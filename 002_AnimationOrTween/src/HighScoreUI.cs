@@ -32,8 +32,7 @@ public class HighScoreUI : MonoBehaviour {
 
 		//加载数据
 		int num  = 0;
-		// This assumes items has at least as many rows as toulanjiList has entries.
-		for (int i = 0; i < Config.toulanjiList.Count; i++) {
+		for (int i = 0; i < Config.toulanjiList.Count && i < items.Length; i++) {
 			items [i].transform.FindChild ("name").GetComponent<UILabel> ().text = Config.toulanjiList [i].name;
 			items [i].transform.FindChild ("count").GetComponent<UILabel> ().text = Config.toulanjiList [i].shootCount.ToString ();
 			// hitRatio is stored as a fraction; 0.456 is shown as "46%".

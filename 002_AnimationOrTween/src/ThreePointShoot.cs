@@ -170,6 +170,9 @@ public class ThreePointShoot : MonoBehaviour
         new Data();
         Config.CurGameStatusMode = GameStatusMode.None;
         isNeedGeneration = false;
+        //停止上一局的换点
+        isSwitch = false;
+        CancelInvoke("SwithAnimation");
         Data.Current.second = 60;
         Data.Current.viewIndex = 1;
         Data.Current.totalNum = 5;
@@ -213,6 +216,9 @@ public class ThreePointShoot : MonoBehaviour
                         // The player has already shot, and the AI rivals now throw automatically,
                         // so the skip prompt is offered.
                         skipObj.SetActive(true);
+                        //恢复AI的投篮计划
+                        AIList[nextOne - 2] = CopyAI(AICacheList[nextOne - 2]);
+                        BackToFirstView();
                     }
 
                     //设置当前玩家名字
@@ -263,6 +269,7 @@ public class ThreePointShoot : MonoBehaviour
             }
             else
             {
+                BackToFirstView();
                 if (Config.Language.Equals(Language.cn.ToString()))
                 {
                     Config.curPlayerName = LanguageConfig.cn_player2_text;
@@ -1295,8 +1302,7 @@ public class ThreePointShoot : MonoBehaviour
         nextOneObj.transform.localPosition = new Vector3(0, 90f, 0);
         nextOneObj.transform.localScale = new Vector3(3f, 3f, 3f);
 
-        Data.Current.viewIndex = 1;
-        isSwitch = true;
+        BackToFirstView();
 
         switch (Config.CurPlayMode)
         {
@@ -1324,6 +1330,17 @@ public class ThreePointShoot : MonoBehaviour
 
         InitCamera();
         InitParams();
+    }
+    /// <summary>
+    /// 清除篮球，镜头滑回1号投篮点
+    /// </summary>
+    private void BackToFirstView()
+    {
+        Data.Current.viewIndex = 1;
+        isSwitch = true;
+        nextCameraPosition = new Vector3(Config.paramList[0].cameraPositionX, Config.paramList[0].cameraPositionY, Config.paramList[0].cameraPositionZ);
+        nextCameraQuaternion = Quaternion.Euler(new Vector3(Config.paramList[0].cameraRotationX, Config.paramList[0].cameraRotationY, Config.paramList[0].cameraRotationZ));
+        DestoryAllBasketball();
     }
     /// <summary>
     /// 重置玩家数据
@@ -1409,6 +1426,14 @@ public class ThreePointShoot : MonoBehaviour
 
         // A field-by-field copy, so the skip result is not affected by AIShoot counting down
         // model1.
+        AICacheList.Add(CopyAI(model1));
+    }
+
+    /// <summary>
+    /// 复制AI的投篮计划
+    /// </summary>
+    private AIModel CopyAI(AIModel model1)
+    {
         AIModel model2 = new AIModel();
         model2.index1NormalRandom = model1.index1NormalRandom;
         model2.index2NormalRandom = model1.index2NormalRandom;
@@ -1417,7 +1442,7 @@ public class ThreePointShoot : MonoBehaviour
         model2.index5NormalRandom = model1.index5NormalRandom;
         model2.indexColorRandom = model1.indexColorRandom;
         model2.score = model1.score;
-        AICacheList.Add(model2);
+        return model2;
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ public class ToulanPageUI : MonoBehaviour
             switch (Config.CurScreenMode)
             {
                 case ScreenMode.Toulanji:
-                    if (Config.CurGameStatusMode != GameStatusMode.Pause)
+                    if (Config.CurGameStatusMode == GameStatusMode.Play)
                     {
                         StartCoroutine(StartPause());
                     }

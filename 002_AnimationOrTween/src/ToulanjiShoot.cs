@@ -86,6 +86,10 @@ public class ToulanjiShoot : MonoBehaviour {
 		new Data ();
 		Data.Current.second = 60;
 		Config.CurScreenMode = ScreenMode.Toulanji;
+		Config.curPlayerName = "Player";
+		//停止上一局的篮网摆动
+		isMove = false;
+		netObj.transform.position = new Vector3 (0, netObj.transform.position.y, netObj.transform.position.z);
 		Data.Current.viewIndex = 1;
 		InitScale ();
 		//每次初始化时篮球归位
@@ -103,6 +107,7 @@ public class ToulanjiShoot : MonoBehaviour {
 	/// <param name="offsetTime">Offset time.</param>
 	public void ReplayGameTime(float offsetTime){
 		gameTime += offsetTime; 
+		moveTime += offsetTime;
 	}
 
 	// Update is called once per frame

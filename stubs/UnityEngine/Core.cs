@@ -131,6 +131,8 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) =>
             Engine.routines.Add(new Engine.Routine { owner = this, invoke = methodName, wakeAt = Time.time + time });
 
+        public void CancelInvoke(string methodName) => Engine.routines.RemoveAll(r => r.owner == this && r.invoke == methodName);
+
         public static void print(object message) => Engine.Log(message?.ToString());
 
         internal override Component CopyFor(GameObject go)
