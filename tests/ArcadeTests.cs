@@ -1,4 +1,5 @@
 // Jobs 7-12: the 60-second arcade game (Scene1), and the rules it rests on.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -163,7 +164,11 @@ public class ArcadeTests : GameTest
         StartArcade();
         Shoot(0);
         GameOver();
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;    // a device whose decimal separator is a comma
         Do("tap Sumbit");
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Assert.Equal(12, Config.toulanjiList.Count);
         Assert.Equal(new[] { 20, 18, 16, 14, 12, 10, 8, 6, 4, 2, 1, 0 }, Config.toulanjiList.Select(t => t.highScore));
         string[] saved = PlayerPrefs.GetString("ScoreHistory").Split('#');

@@ -28,6 +28,7 @@ public abstract class GameTest : IDisposable
     public void Dispose()
     {
         Application.platform = RuntimePlatform.Android;
+        Screen.height = 800;
         if (Directory.Exists(data)) Directory.Delete(data, true);
         Assert.Empty(Engine.errors);
     }

@@ -1,4 +1,6 @@
 // Jobs 1-6: the home page, the epithet list, the rankings page and the mode buttons.
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +71,14 @@ public class HomePageTests : GameTest
         string again = Run("C.UTF-8", "tap HighScoreBtn", "wait 0.5", "show", "tap ExitBtn", "wait 0.5", "show");
         Assert.DoesNotContain("Item1/name", again);
         Assert.EndsWith(home, again);
+        // Unity updates the scripts in no set order: here the rankings page's comes before the home page's.
+        var objects = (List<GameObject>)typeof(Engine).GetField("objects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        GameObject page = Find("HomePage");
+        objects.Remove(page);
+        objects.Add(page);
+        Do("wait 1", "tap HighScoreBtn", "wait 0.5", "key Escape", "wait 0.5");
+        Assert.False(Engine.quit);
+        Assert.NotNull(Find("HighScoreBtn"));
     }
 
     [Fact]

@@ -68,6 +68,44 @@ public class ThreePointTests : GameTest
     }
 
     [Fact]
+    public void OnATallerScreenTheSameShareOfItsHeightThrowsTheSame()
+    {
+        Screen.height = 1600;
+        StartContest("PlayToComputerBtn");
+        Until(() => Waiting() != null && Config.CurGameStatusMode == GameStatusMode.Play, 10);
+        Do("swipe 240 600 240 1120 0.15", "wait 1.5");
+        Assert.Equal("1", Text("ScoreValue"));
+    }
+
+    [Fact]
+    public void RoundTwoEndsOnTheBoardWhenTheClockRunsOutOnTheLastRival()
+    {
+        // The rivals throw at a random pace, so each turn's clock is moved on to its last second.
+        void LastSecond()
+        {
+            Until(() => Config.CurGameStatusMode == GameStatusMode.Play, 10);
+            Find("ThreePointBallManager").GetComponent<ThreePointShoot>().ReplayGameTime(1 - Data.Current.second);
+        }
+        StartContest("PlayToComputerBtn");
+        for (int i = 0; i < 25; i++) Throw();
+        Board();
+        Do("tap NextBtn", "wait 1");
+        LastSecond();
+        Until(() => Text("NameValue") != "Player", 10);
+        string first = Text("NameValue");
+        LastSecond();
+        Until(() => Text("NameValue") != first, 10);
+        LastSecond();
+        Until(() => Find("TimeUp") != null, 3);
+        Board();
+        string[] names = new[] { 1, 2, 3 }.Select(i => Row(i)[0]).ToArray();
+        Assert.Equal(3, names.Distinct().Count());
+        Assert.Contains("Player", names);
+        Assert.Contains(first, names);
+        Assert.Null(Find("Item4"));
+    }
+
+    [Fact]
     public void RoundTwoThePlayerThenTheRivalsPlanSkipFillsItAndAWinEarnsATrophyAndItsEpithet()
     {
         StartContest("PlayToComputerBtn");

@@ -64,6 +64,7 @@ public class HighScoreUI : MonoBehaviour {
 			
 			switch (screenObj) {
 			case ScreenMode.HighScorePage:
+				AdmobUI.HideAdmob();
 				homepageObj.GetComponent<HomePageUI>().HomePageActiveTrue();
 				StartCoroutine(StopHighScorePage());
 				break;
@@ -118,7 +119,10 @@ public class HighScoreUI : MonoBehaviour {
 	/// </summary>
 	/// <returns>The high score page.</returns>
 	IEnumerator StopHighScorePage(){
-		// The screen mode changes right away, so Escape is ignored while the page shrinks.
+		// The screen mode changes on the next frame, after every script has seen this frame's back
+		// key, so the home page does not take it as a request to exit; Escape is then ignored while
+		// the page shrinks.
+		yield return null;
 		Config.CurScreenMode = ScreenMode.HomePage;
 		TweenScale.Begin (gameObject, 0.3f, new Vector3 (0.01f, 0.01f, 0.01f));
 		//全局缓动播放时间：0.3秒

@@ -95,11 +95,14 @@ public class HomePageUI : MonoBehaviour
 			switch (Config.CurScreenMode)
 			{
 			case ScreenMode.TitlePage:
+				AdmobUI.HideAdmob();
 				StartCoroutine(ExitTitlePage());
 				break;
 			// On the home page the back key hands off to the Java activity's gameExit method
-			// instead of quitting from Unity.
+			// instead of quitting from Unity; only Android has that activity, so F12 elsewhere does
+			// nothing here.
 			case ScreenMode.HomePage:
+				if(Application.platform != RuntimePlatform.Android) break;
 				AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 			    jo.Call("gameExit");

@@ -22,8 +22,8 @@ public class ThreePointShoot : MonoBehaviour
     private float dragY = 0;    //拖动Y坐标
 
     /// <summary>
-    /// Upward swipe length in pixels, multiplied by scaleY. Every threshold it is compared with is
-    /// scaled the same way, so the tuning holds at any screen height.
+    /// Upward swipe length in screen pixels. Every threshold it is compared with is multiplied by
+    /// scaleY, so the tuning holds at any screen height.
     /// </summary>
     private float v = 0;    //positive Y force
     private float offsetVelocityX = 0;  //X方向速度偏移量
@@ -544,7 +544,7 @@ public class ThreePointShoot : MonoBehaviour
         {
             endY = Input.mousePosition.y;
             endX = Input.mousePosition.x;
-            v = (endY - startY)*scaleY;
+            v = endY - startY;
 
             // Horizontal drift divided by the per-spot conX. perfectX has this offset subtracted,
             // so it is a deviation from the ideal shot.
@@ -1094,9 +1094,16 @@ public class ThreePointShoot : MonoBehaviour
                             StartCoroutine(StartTimeUp());
                             break;
                         case RoundMode.RoundTwo:
-                            // In round two, running out of time moves on to the next shooter, not
-                            // to the result board.
-                            StartCoroutine(StartNextOne());
+                            // In round two, running out of time moves on to the next shooter; after
+                            // the last rival (nextOne 3) it ends the round with the result board.
+                            if (nextOne == 3)
+                            {
+                                StartCoroutine(StartTimeUp());
+                            }
+                            else
+                            {
+                                StartCoroutine(StartNextOne());
+                            }
                             break;
                     }
                     break;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 /// <summary>
@@ -210,7 +211,7 @@ public class ToulanjiGameOverUI : MonoBehaviour {
 		for(int i=0;i<Config.toulanjiList.Count;i++)
 		{
 			ToulanjiModel tlj=Config.toulanjiList[i];
-			history=history+tlj.name+","+tlj.shootCount+","+tlj.hitRatio+","+tlj.highScore;//游戏历史记录用于储存，采用逗号分割
+			history=history+tlj.name+","+tlj.shootCount+","+tlj.hitRatio.ToString(CultureInfo.InvariantCulture)+","+tlj.highScore;//游戏历史记录用于储存，采用逗号分割
 			// No "#" is written after the tenth entry, so with 12 entries the string holds exactly
 			// 10 records and has no trailing separator.
 			if(i<(Config.toulanjiList.Count - 1) && i<9)//如果不是最后一个保存的元素，添加分隔符
