@@ -89,7 +89,7 @@ public static class Host
         return string.Join("", lines.Select(l => l + "\n"));
     }
 
-    /// <summary>The iOS bridge (001_part) as on an iPhone, through the native stand-in.</summary>
+    /// <summary>The iOS bridge (GoogleAdmobView, iOSTools) as on an iPhone, through the native stand-in.</summary>
     static void Ios()
     {
         RuntimePlatform platform = Application.platform;

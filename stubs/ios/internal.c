@@ -1,6 +1,7 @@
-/* Stand-in for the iOS native code that 001_part calls through [DllImport("__Internal")].
-   Not the real AdMob or UIDevice code: the banner calls print its state, the model comes from
-   this machine (uname) and the language from LANG. Built into lib__Internal.so by stubs/Stubs.csproj. */
+/* Stand-in for the iOS native code that the iOS bridge (GoogleAdmobView, iOSTools) calls through
+   [DllImport("__Internal")]. Not the real AdMob or UIDevice code: the banner calls print its state,
+   the model comes from this machine (uname) and the language from LANG. Built into lib__Internal.so
+   by stubs/Stubs.csproj. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
