@@ -53,7 +53,7 @@ public class DataManager : MonoBehaviour {
 
     public List<ThreePointModel> LoadThreePointData()
     {
-        List<ThreePointModel> threePoint3List = new List<ThreePointModel>();
+        List<ThreePointModel> threePointList = new List<ThreePointModel>();
         XmlDocument xmldoc = new XmlDocument();
 
         TextAsset xml = Resources.Load("GameConfig/ThreePointComputerConfig") as TextAsset;
@@ -97,8 +97,8 @@ public class DataManager : MonoBehaviour {
             }
             threePoint.hitRatio = (threePoint.shootColorCount + threePoint.shootNormalCount) / 25.0f;
             threePoint.curScore = threePoint.shootNormalCount + threePoint.shootColorCount*2;
-            threePoint3List.Add(threePoint);
+            threePointList.Add(threePoint);
         }
-        return threePoint3List;
+        return threePointList;
     }
 }

@@ -59,11 +59,11 @@ public class HomePageUI : MonoBehaviour
         // be listed in ascending cup order; if even the first threshold is above the cup count,
         // curTitleModel stays null and the label lines below fail.
         titleList = GetTitleData();
-        int cupCount = GameData.GetInt(DataKey.CupCount.ToString(), 0);
+        int cupNum = GameData.GetInt(DataKey.CupCount.ToString(), 0);
         for (int i = 0; i < titleList.Count; i++) {
             int cup = titleList[i].cup;
             // Example: with thresholds 0, 10, 30 and 12 cups, the title at 10 is chosen.
-            if (cupCount >= cup) {
+            if (cupNum >= cup) {
                 curTitleModel = titleList[i];
             }
         }
@@ -72,9 +72,8 @@ public class HomePageUI : MonoBehaviour
         } else {
             title.transform.GetChild(1).GetComponent<UILabel>().text = curTitleModel.title_en;
         }
-        // The local cupCount holds the stored number; this.cupCount is the label object that shows
-        // it, e.g. "X 12".
-        this.cupCount.transform.GetComponent<UILabel>().text = "X "+cupCount;
+        // The cupCount label shows the stored number, e.g. "X 12".
+        cupCount.transform.GetComponent<UILabel>().text = "X "+cupNum;
 
         // The back-key handler in Update reads this mode, so it must be set before any key press
         // can reach Update.

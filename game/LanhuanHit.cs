@@ -3,7 +3,7 @@ using UnityEngine;
 public class LanhuanHit : MonoBehaviour {
 
     float startTime;
-    bool isFirst = false;
+    bool isShaking = false;
 
 	// Use this for initialization
 	void Start () {
@@ -12,7 +12,7 @@ public class LanhuanHit : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (isFirst)
+        if (isShaking)
         {
             if (Time.time - startTime < 0.5f)
             {
@@ -22,7 +22,7 @@ public class LanhuanHit : MonoBehaviour {
             else
             {
                 gameObject.transform.rotation = Quaternion.Euler(new Vector3(0.0f, 180.0f, 0.0f));
-                isFirst = false;
+                isShaking = false;
             }
         }
 	}
@@ -30,6 +30,6 @@ public class LanhuanHit : MonoBehaviour {
     void OnCollisionEnter(Collision collision)
     {
         startTime = Time.time;
-        isFirst = true;
+        isShaking = true;
     }
 }

@@ -887,20 +887,20 @@ public class ThreePointShoot : MonoBehaviour
                     case RoundMode.RoundTwo:
                         if (isSkip)
                         {
-                            // flag is a 1-based position in the table. Position 1 is Player, and
+                            // order is a 1-based position in the table. Position 1 is Player, and
                             // positions 2 and 3 map to AICacheList[0] and [1] in insertion order.
-                            int flag = 1;
+                            int order = 1;
                             foreach (KeyValuePair<string, ThreePointModel> kvp in Config.threePointRoundTwoDic)
                             {
-                                if (flag > 1)
+                                if (order > 1)
                                 {
-                                    Config.threePointRoundTwoDic[kvp.Key].shootNormalCount = AICacheList[flag - 2].index1NormalRandom + AICacheList[flag - 2].index2NormalRandom + AICacheList[flag - 2].index3NormalRandom + AICacheList[flag - 2].index4NormalRandom + AICacheList[flag - 2].index5NormalRandom;
-                                    Config.threePointRoundTwoDic[kvp.Key].shootColorCount = AICacheList[flag - 2].indexColorRandom;
+                                    Config.threePointRoundTwoDic[kvp.Key].shootNormalCount = AICacheList[order - 2].index1NormalRandom + AICacheList[order - 2].index2NormalRandom + AICacheList[order - 2].index3NormalRandom + AICacheList[order - 2].index4NormalRandom + AICacheList[order - 2].index5NormalRandom;
+                                    Config.threePointRoundTwoDic[kvp.Key].shootColorCount = AICacheList[order - 2].indexColorRandom;
                                     Config.threePointRoundTwoDic[kvp.Key].hitRatio = (Config.threePointRoundTwoDic[kvp.Key].shootNormalCount + Config.threePointRoundTwoDic[kvp.Key].shootColorCount) / 25.0f;
-                                    Config.threePointRoundTwoDic[kvp.Key].curScore = AICacheList[flag - 2].score;
+                                    Config.threePointRoundTwoDic[kvp.Key].curScore = AICacheList[order - 2].score;
                                     
                                 }
-                                flag++;
+                                order++;
                             }
                             isSkip = false;
                         }
@@ -1481,44 +1481,44 @@ public class ThreePointShoot : MonoBehaviour
     private AIModel GetAIPreNormalIndex(int colorCount, int AIScore)
     {
         AIModel model = new AIModel();
-        int tmpAI = AIScore - colorCount * 2;
+        int normalCount = AIScore - colorCount * 2;
 
-        switch (tmpAI % 5)
+        switch (normalCount % 5)
         {
             case 0:
-                model.index1NormalRandom = tmpAI / 5;
-                model.index2NormalRandom = tmpAI / 5;
-                model.index3NormalRandom = tmpAI / 5;
-                model.index4NormalRandom = tmpAI / 5;
-                model.index5NormalRandom = tmpAI / 5;
+                model.index1NormalRandom = normalCount / 5;
+                model.index2NormalRandom = normalCount / 5;
+                model.index3NormalRandom = normalCount / 5;
+                model.index4NormalRandom = normalCount / 5;
+                model.index5NormalRandom = normalCount / 5;
                 break;
             case 1:
-                model.index1NormalRandom = tmpAI / 5 + 1;
-                model.index2NormalRandom = tmpAI / 5;
-                model.index3NormalRandom = tmpAI / 5;
-                model.index4NormalRandom = tmpAI / 5;
-                model.index5NormalRandom = tmpAI / 5;
+                model.index1NormalRandom = normalCount / 5 + 1;
+                model.index2NormalRandom = normalCount / 5;
+                model.index3NormalRandom = normalCount / 5;
+                model.index4NormalRandom = normalCount / 5;
+                model.index5NormalRandom = normalCount / 5;
                 break;
             case 2:
-                model.index1NormalRandom = tmpAI / 5 + 1;
-                model.index2NormalRandom = tmpAI / 5 + 1;
-                model.index3NormalRandom = tmpAI / 5;
-                model.index4NormalRandom = tmpAI / 5;
-                model.index5NormalRandom = tmpAI / 5;
+                model.index1NormalRandom = normalCount / 5 + 1;
+                model.index2NormalRandom = normalCount / 5 + 1;
+                model.index3NormalRandom = normalCount / 5;
+                model.index4NormalRandom = normalCount / 5;
+                model.index5NormalRandom = normalCount / 5;
                 break;
             case 3:
-                model.index1NormalRandom = tmpAI / 5 + 1;
-                model.index2NormalRandom = tmpAI / 5 + 1;
-                model.index3NormalRandom = tmpAI / 5 + 1;
-                model.index4NormalRandom = tmpAI / 5;
-                model.index5NormalRandom = tmpAI / 5;
+                model.index1NormalRandom = normalCount / 5 + 1;
+                model.index2NormalRandom = normalCount / 5 + 1;
+                model.index3NormalRandom = normalCount / 5 + 1;
+                model.index4NormalRandom = normalCount / 5;
+                model.index5NormalRandom = normalCount / 5;
                 break;
             case 4:
-                model.index1NormalRandom = tmpAI / 5 + 1;
-                model.index2NormalRandom = tmpAI / 5 + 1;
-                model.index3NormalRandom = tmpAI / 5 + 1;
-                model.index4NormalRandom = tmpAI / 5 + 1;
-                model.index5NormalRandom = tmpAI / 5;
+                model.index1NormalRandom = normalCount / 5 + 1;
+                model.index2NormalRandom = normalCount / 5 + 1;
+                model.index3NormalRandom = normalCount / 5 + 1;
+                model.index4NormalRandom = normalCount / 5 + 1;
+                model.index5NormalRandom = normalCount / 5;
                 break;
         }
 

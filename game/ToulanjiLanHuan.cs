@@ -8,7 +8,7 @@ public class ToulanjiLanHuan : MonoBehaviour {
 
 
 	private float startTime;
-	private bool isFirst;
+	private bool isShaking;
 
 	// Use this for initialization
 	void Start () {
@@ -17,15 +17,15 @@ public class ToulanjiLanHuan : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (isFirst) {
+		if (isShaking) {
 						if (Time.time - startTime < 0.5f) {
-				float rotaionZ = Random.Range (-2f, 2f);
-				gameObject.transform.rotation = Quaternion.Euler (new Vector3(rotaionZ, 0, 0));
+				float rotationX = Random.Range (-2f, 2f);
+				gameObject.transform.rotation = Quaternion.Euler (new Vector3(rotationX, 0, 0));
 
 								} else {
 			
 							gameObject.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
-							isFirst = false;
+							isShaking = false;
 						}
 				}
 	}
@@ -33,7 +33,7 @@ public class ToulanjiLanHuan : MonoBehaviour {
 	void OnCollisionEnter(Collision collision){
 		// A new hit while wobbling restarts the half-second window.
 		startTime = Time.time; 
-		isFirst = true;
+		isShaking = true;
 		}
 
 

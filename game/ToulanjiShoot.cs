@@ -45,7 +45,7 @@ public class ToulanjiShoot : MonoBehaviour {
 	
 	private float moveCD = 10f;
 	//获取当前朝向
-	private bool isLeftOrRight = true;
+	private bool isMovingLeft = true;
 	//动画周期
 	float fps = 60f;
 	float duration = 0.5f;
@@ -209,33 +209,33 @@ public class ToulanjiShoot : MonoBehaviour {
 			
 						offsetTime = 0.16f;
 			
-						 float dir = 1000;
+						 float divisor = 1000;
 						
 						// The divisor depends on the ball's x position, so the same swipe gives a
 						// smaller sideways speed where the divisor is larger; a ball at exactly x
 						// = 0.2 keeps 1000.
 						if (basketballObj.transform.position.x <= -0.2f) {
-								dir = 200;
+								divisor = 200;
 						} else if (basketballObj.transform.position.x > -0.2f && basketballObj.transform.position.x < -0.05f) {
-								dir = 250;
+								divisor = 250;
 						} else if (basketballObj.transform.position.x >= -0.05f && basketballObj.transform.position.x <= 0.05f) {
-								dir = 500;
+								divisor = 500;
 						} else if (basketballObj.transform.position.x > 0.05f && basketballObj.transform.position.x < 0.2f) {
-								dir = 300;
+								divisor = 300;
 						} else if (basketballObj.transform.position.x > 0.2f) {
-								dir = 500;
+								divisor = 500;
 						}
 			
 						// Medium sideways swipes from the two left zones are clamped to a fixed
 						// magnitude, keeping the sign; e.g. a -180 swipe at divisor 200 becomes
 						// -110, then -0.55.
-						if (Mathf.Abs (offsetVelocityX) > 140 * scaleX && Mathf.Abs (offsetVelocityX) < 240 * scaleX && dir == 200) {
+						if (Mathf.Abs (offsetVelocityX) > 140 * scaleX && Mathf.Abs (offsetVelocityX) < 240 * scaleX && divisor == 200) {
 								offsetVelocityX = 110 * (offsetVelocityX / Mathf.Abs (offsetVelocityX));
-						} else if (Mathf.Abs (offsetVelocityX) > 110 * scaleX && Mathf.Abs (offsetVelocityX) < 190 * scaleX && dir == 250) {
+						} else if (Mathf.Abs (offsetVelocityX) > 110 * scaleX && Mathf.Abs (offsetVelocityX) < 190 * scaleX && divisor == 250) {
 								offsetVelocityX = 160 * (offsetVelocityX / Mathf.Abs (offsetVelocityX));
 						}
 			
-						offsetVelocityX = offsetVelocityX / dir;
+						offsetVelocityX = offsetVelocityX / divisor;
 			
 						// Swipes of 50 pixels or less upward are not shots: the ball stays frozen
 						// and no shot is counted.
@@ -303,12 +303,12 @@ public class ToulanjiShoot : MonoBehaviour {
 		if (time >= duration / fps) {
 
 			if (netObj.transform.position.x <= -0.28f) {
-				isLeftOrRight = false;
+				isMovingLeft = false;
 			} else if (netObj.transform.position.x >= 0.28f) {
-				isLeftOrRight = true;
+				isMovingLeft = true;
 			}
 			
-			if (isLeftOrRight) {
+			if (isMovingLeft) {
 				netObj.transform.position = new Vector3 (netObj.transform.position.x - offsetX, netObj.transform.position.y, netObj.transform.position.z);
 			}else{
 				netObj.transform.position = new Vector3 (netObj.transform.position.x + offsetX, netObj.transform.position.y, netObj.transform.position.z);
