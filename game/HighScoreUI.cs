@@ -59,10 +59,7 @@ public class HighScoreUI : MonoBehaviour {
 		// Android.
 		if (Application.platform == RuntimePlatform.Android && 
 		    Input.GetKeyDown (KeyCode.Escape) || Input.GetKeyDown (KeyCode.F12)) {
-			ScreenMode screenObj = Config.CurScreenMode;
-			
-			
-			switch (screenObj) {
+			switch (Config.CurScreenMode) {
 			case ScreenMode.HighScorePage:
 				AdmobUI.HideAdmob();
 				homepageObj.GetComponent<HomePageUI>().HomePageActiveTrue();

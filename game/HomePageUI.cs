@@ -61,9 +61,8 @@ public class HomePageUI : MonoBehaviour
         titleList = GetTitleData();
         int cupNum = GameData.GetInt(DataKey.CupCount.ToString(), 0);
         for (int i = 0; i < titleList.Count; i++) {
-            int cup = titleList[i].cup;
             // Example: with thresholds 0, 10, 30 and 12 cups, the title at 10 is chosen.
-            if (cupNum >= cup) {
+            if (cupNum >= titleList[i].cup) {
                 curTitleModel = titleList[i];
             }
         }

@@ -44,7 +44,7 @@ public class OutTrigger : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == "basketball")
+        if (col.gameObject.tag == ElementTag.basketball.ToString())
         {
             Mesh netMesh = netObject.GetComponent<MeshFilter>().mesh;
             targetNetMeshvertices = netMesh.vertices;
@@ -81,7 +81,7 @@ public class OutTrigger : MonoBehaviour {
             for (int i = 0; i < targetNetMeshvertices.Length; i++)
             {
                 Vector3 differ1 = targetNetMeshvertices[i] - originalNetMeshvertices[i];
-                Vector3 tar = originalNetMeshvertices[i] + differ1/(float)curCount;
+                Vector3 tar = originalNetMeshvertices[i] + differ1/curCount;
                 vertices[i] = Vector3.Lerp(vertices[i], tar, restoreRate);
             }
         }

@@ -72,10 +72,9 @@ public class StringEncryption
 
             byte[] byteTemp;
             byte[] byteHash;
-            String temp = strKey;
 
             // Setting our Key, a.k.a the password.
-            byteHash = hashMd5.ComputeHash(ASCIIEncoding.ASCII.GetBytes(temp));
+            byteHash = hashMd5.ComputeHash(ASCIIEncoding.ASCII.GetBytes(strKey));
             hashMd5 = null;
 
 
@@ -125,10 +124,8 @@ public class StringEncryption
             byte[] byteTemp;
             byte[] byteHash;
 
-            string temp = strKey;
-
             // Setting our Key, a.k.a the password.
-            byteHash = HashMD5.ComputeHash(ASCIIEncoding.ASCII.GetBytes(temp));
+            byteHash = HashMD5.ComputeHash(ASCIIEncoding.ASCII.GetBytes(strKey));
             HashMD5 = null;
 
 

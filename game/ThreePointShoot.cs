@@ -153,12 +153,10 @@ public class ThreePointShoot : MonoBehaviour
     /// </summary>
     private void InitScale()
     {
-        float sx = Screen.width;
         // The base layout is 480x800. On an 800-pixel-high screen scaleY is 1, so swipe thresholds
         // read as raw pixels.
-        scaleX = sx / 480;
-        float sy = Screen.height;
-        scaleY = sy / 800;
+        scaleX = Screen.width / 480f;
+        scaleY = Screen.height / 800f;
     }
     /// <summary>
     /// 相机参数初始化
@@ -950,11 +948,11 @@ public class ThreePointShoot : MonoBehaviour
                             PlaySound(2);
                             if (Config.Language.Equals(Language.cn.ToString()))
                             {
-                                congratulationObj.GetComponent<UILabel>().text = LanguageConfig.cn_congratulation_text; ;
+                                congratulationObj.GetComponent<UILabel>().text = LanguageConfig.cn_congratulation_text;
                             }
                             else
                             {
-                                congratulationObj.GetComponent<UILabel>().text = LanguageConfig.en_congratulation_text; ;
+                                congratulationObj.GetComponent<UILabel>().text = LanguageConfig.en_congratulation_text;
                             }
                             congratulationObj.SetActive(true);
 

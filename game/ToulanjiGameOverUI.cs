@@ -113,7 +113,7 @@ public class ToulanjiGameOverUI : MonoBehaviour {
 		{
 			// Goals and shots are turned into floats to avoid integer division, then rounded to a
 			// whole percent. For example, 7 of 9 gives 0.777…, which becomes 78.
-			int hitRatio=Mathf.RoundToInt(float.Parse((Data.Current.goalsNum).ToString())/float.Parse((Data.Current.curNum).ToString())*100);
+			int hitRatio=Mathf.RoundToInt((float)Data.Current.goalsNum/Data.Current.curNum*100);
 			if(hitRatio>GameData.GetInt(DataKey.HitRatio.ToString())){
 				transform.FindChild("Item2").FindChild("Value").GetComponent<UILabel>().text=hitRatio.ToString()+"%";//当前值面板显示
 				transform.FindChild("Item2").FindChild("RedJiantou").gameObject.SetActive(true);
@@ -182,7 +182,7 @@ public class ToulanjiGameOverUI : MonoBehaviour {
 		tlj.shootCount=Data.Current.curNum;
 		// Stored as a fraction from 0 to 1, unlike the rounded percent shown on screen. With zero
 		// shots this is a float division by zero, giving NaN (0/0) rather than an exception.
-		tlj.hitRatio= float.Parse((Data.Current.goalsNum).ToString())/float.Parse((Data.Current.curNum).ToString());
+		tlj.hitRatio= (float)Data.Current.goalsNum/Data.Current.curNum;
 		tlj.highScore= Data.Current.scoreNum;
 
 		bool isCopy = false;

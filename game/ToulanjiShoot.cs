@@ -249,7 +249,7 @@ public class ToulanjiShoot : MonoBehaviour {
 								basketballObj.GetComponent<ToulanBasketball> ().isHitButtom = true;
 								basketballObj.GetComponent<ToulanBasketball> ().isInLanwang = false;
 								basketballObj.GetComponent<ToulanBasketball> ().PlaySound(0);
-								basketballObj.rigidbody.constraints = 0;
+								basketballObj.rigidbody.constraints = RigidbodyConstraints.None;
 								basketballObj.rigidbody.useGravity = true;
 								basketballObj.GetComponent<SphereCollider>().isTrigger = true;
 								// Forward speed is fixed: 1 / 0.16 / 2.8 is about 2.23.
@@ -277,12 +277,8 @@ public class ToulanjiShoot : MonoBehaviour {
 
 	//初始化縮放比例
 	void InitScale(){
-		float w = Screen.width;
-
-		scaleX = w / 480; 
-		float h = Screen.height;
-
-		scaleY = h / 800;
+		scaleX = Screen.width / 480f;
+		scaleY = Screen.height / 800f;
 		// These overrides make the screen-size ratios above have no effect, so swipe thresholds
 		// are in raw pixels.
 		scaleX = 1;
