@@ -4,26 +4,22 @@
 /// </summary>
 ///
 /// 1.玩耍记录、高分等数据存储
+// The key names are used as the storage keys through ToString(), so renaming a member orphans the
+// data already saved under the old name.
 internal enum DataKey
 {
 	Sound,//1。音量开关的状态保存
-	/// <summary>
-	/// The key names are used as the storage keys through ToString(), so renaming a member orphans
-	/// the data already saved under the old name.
-	/// </summary>
 	isFirst,//2。判断是否是第一次启动。高分默认置为0
 	//============
 	HighScore,//3。投篮最高分
+	// CurNum, HitRatio and CurScore hold the previous round's values. They are used only for the
+	// up and down arrows, not as records.
 	CurNum,//4。当前投球次数
 	GoalsNum,
 	HitRatio,//命中率
-	/// <summary>
-	/// CurNum, HitRatio and CurScore hold the previous round's values. They are used only for the
-	/// up and down arrows, not as records.
-	/// </summary>
 	CurScore,//当前分数
 	//============
-	CupCount,//5.连续命中次数
+	CupCount,//5.奖杯数
 	ScoreHistory,//6.历史记录存储
 
 	Lianxu,//连续累积次数
@@ -57,13 +53,12 @@ public enum ScreenMode
 
 /// <summary>
 /// 游戏中的元素TAG
+/// Each name is used as a Unity tag string, so it must match the tag name defined in the editor
+/// exactly.
 /// </summary>
 internal enum ElementTag
 {
 	basketball,
-	/// <summary>
-	/// Used as a Unity tag string, so it must match the tag name defined in the editor exactly.
-	/// </summary>
 	BallManager,
 	House,
 	LanHuan,

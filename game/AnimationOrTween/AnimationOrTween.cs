@@ -1,22 +1,22 @@
 namespace AnimationOrTween
 {
+	/// <summary>
+	/// The numeric values carry meaning, so keep them at -1 and 1. A direction can be negated to
+	/// reverse it.
+	/// </summary>
 	public enum Direction
 	{
-		/// <summary>
-		/// The numeric values carry meaning, so keep them at -1 and 1. A direction can be negated
-		/// to reverse it.
-		/// </summary>
 		Reverse = -1,
 		Toggle = 0,
 		Forward = 1,
 	}
 
+	/// <summary>
+	/// These values are matched to Direction by sign, so disabling happens when the play direction
+	/// has this value.
+	/// </summary>
 	public enum DisableCondition
 	{
-		/// <summary>
-		/// These values are matched to Direction by sign, so disabling happens when the play
-		/// direction has this value.
-		/// </summary>
 		DisableAfterReverse = -1,
 		DoNotDisable = 0,
 		DisableAfterForward = 1,
