@@ -1,4 +1,4 @@
-// Jobs 7-12: the 60-second arcade game (Scene1), and the rules it rests on.
+// The 60-second arcade game (Scene1), and the rules it rests on.
 using System.Globalization;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 18-20: the hoop's effects, the iOS bridge (the Android banner is in the home page tests), the string encryption.
+// The hoop's effects, the iOS bridge (the Android banner is in the home page tests), the string encryption.
 using System.Linq;
 using System.Runtime.InteropServices;
 using UnityEngine;

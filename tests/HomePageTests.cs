@@ -1,4 +1,4 @@
-// Jobs 1-6: the home page, the epithet list, the rankings page and the mode buttons.
+// The home page, the epithet list, the rankings page and the mode buttons.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 13-17: the three-point contest (Scene2), and the rules it rests on.
+// The three-point contest (Scene2), and the rules it rests on.
 using System;
 using System.Linq;
 using UnityEngine;
